@@ -1,0 +1,48 @@
+using System.Text;
+using SellaTor.Services.Downloads;
+using Localization;
+
+namespace App.Fetching;
+
+internal sealed class FileDownloader2
+{
+    public async Task<string> DownloadAsync(string source, string directory, string folder, CancellationToken token)
+    {
+        var path = Path.Combine(directory, "saved.session"); var record = DownloadCache.ReadJson<SaveRecord>(path);
+        if (record is not null && File.Exists(record.Destination))
+        {
+            // A record still in "saving" with an existing destination, or a size that no longer
+            // matches, means the file was changed outside this flow, so it is not reused.
+            if (record.State == "saving" || DownloadCache.GetVerifiedSize(record.Destination) != record.Size) throw DownloadCache.CreateException("download output", "媒体文件已变更。");
+            DownloadCache.WriteJson(path, record with { State = "completed" }); return record.Destination;
+        }
+        Directory.CreateDirectory(folder);
+        var type = Probe(source) ?? Path.GetExtension(source).TrimStart('.');
+        var name = DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss", System.Globalization.CultureInfo.InvariantCulture) + " " + Guid.NewGuid().ToString("N")[..8].ToUpperInvariant() + "." + type;
+        var destination = record?.Destination ?? Path.Combine(folder, name); var parent = Path.GetDirectoryName(destination)!; var temp = Path.Combine(parent, ".rallevio-" + Guid.NewGuid().ToString("N") + ".download");
+        Directory.CreateDirectory(Path.GetDirectoryName(destination)!);
+        var current = new SaveRecord(destination, temp, DownloadCache.GetVerifiedSize(source), "saving");
+        // An old temp file is deleted only if it sits beside the destination and has the
+        // .rallevio-*.download shape, so a tampered record cannot delete arbitrary files.
+        if (record?.Temporary != null && Path.GetDirectoryName(record.Temporary) == Path.GetDirectoryName(destination) && Path.GetFileName(record.Temporary).StartsWith(".rallevio-", StringComparison.Ordinal) && record.Temporary.EndsWith(".download", StringComparison.Ordinal)) File.Delete(record.Temporary);
+        // The record is written before copying, so a crash leaves the temp path on disk for the
+        // next run to clean up.
+        DownloadCache.WriteJson(path, current);
+        try
+        {
+            await using (var input = new FileStream(source, FileMode.Open, FileAccess.Read, FileShare.Read, 81920, true))
+            await using (var output = new FileStream(temp, FileMode.CreateNew, FileAccess.Write, FileShare.None, 81920, true)) await input.CopyToAsync(output, token);
+            token.ThrowIfCancellationRequested(); if (DownloadCache.GetVerifiedSize(temp) != current.Size) throw DownloadCache.CreateException("download size", "媒体大小不匹配。");
+            // The "committing" state comes before the move and "completed" after it; File.Move
+            // without overwrite fails if the destination already exists.
+            DownloadCache.WriteJson(path, current with { State = "committing" }); File.Move(temp, destination); DownloadCache.WriteJson(path, current with { State = "completed" }); return destination;
+        }
+        finally { if (File.Exists(temp)) File.Delete(temp); }
+    }
+    /// <summary>
+    /// Reads at most 32 header bytes; when no signature matches, the caller falls back to the
+    /// source extension.
+    /// </summary>
+    private static string? Probe(string source) { using var f = File.OpenRead(source); var h = new byte[32]; var n = f.Read(h); if (n >= 3 && h[0] == 255 && h[1] == 216 && h[2] == 255) return "jpg"; if (n >= 8 && h[0] == 137 && h[1] == 80 && h[2] == 78 && h[3] == 71) return "png"; var s = Encoding.ASCII.GetString(h, 0, n); if (s.StartsWith("GIF", StringComparison.Ordinal) || s.StartsWith("BM", StringComparison.Ordinal)) return StringTable.Text104(); if (s.StartsWith("RIFF", StringComparison.Ordinal) && n >= 12 && s.Substring(8, 4) == "WEBP") return "webp"; if (s.StartsWith("\0\0", StringComparison.Ordinal) || s.StartsWith("II*\0", StringComparison.Ordinal)) return "tif"; return s.Contains("ftyp", StringComparison.Ordinal) || s.Contains("moov", StringComparison.Ordinal) ? "mp4" : null; }
+    public sealed record SaveRecord(string Destination, string? Temporary, long Size, string State);
+}
