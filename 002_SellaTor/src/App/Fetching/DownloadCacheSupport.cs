@@ -9,6 +9,15 @@ internal sealed class StreamException : Exception
 {
     public int StatusCode { get; }
     public HlsResourceKind Stage { get; }
+
+    public StreamException(HlsResourceKind stage, int statusCode)
+        : base(SellaTor.Services.LocalizationService.Text(
+            $"下载{DescribeStage(stage, false)}失败（HTTP {statusCode}）",
+            $"Downloading the {DescribeStage(stage, false)} failed (HTTP {statusCode})"))
+    {
+        Stage = stage;
+        StatusCode = statusCode;
+    }
     /// <summary>
     /// The wording depends on whether several streams are in play; with a single stream the plain
     /// English phrase is used.

@@ -123,7 +123,7 @@ internal sealed class HlsDownloader : IDisposable
                                 asset.Range,
                                 path,
                                 asset.IsKey ? HlsResourceKind.Key
-                                : asset.IsMap ? HlsResourceKind.Map
+                                : asset.IsMap ? HlsResourceKind.Initialization
                                 : HlsResourceKind.Segment,
                                 cancellation.Token
                             );
