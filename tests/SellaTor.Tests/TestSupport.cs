@@ -62,3 +62,42 @@ public static class Media
         double.Parse(Run("ffprobe", "-v", "error", "-show_entries", "format=duration", "-of", "csv=p=0", path),
             System.Globalization.CultureInfo.InvariantCulture);
 }
+
+/// <summary>
+/// The API stand-in started in-process on a free loopback port. ApiClient reads SELLATOR_API_URL
+/// when it is made, so tests that make one run in the "api" collection, one at a time.
+/// </summary>
+public sealed class StandIn : IAsyncDisposable
+{
+    private readonly Microsoft.AspNetCore.Builder.WebApplication _app;
+    public SellaTor.Stubs.ApiServer.StandInState State { get; } = new();
+    public string Url { get; }
+
+    private StandIn(string[] options)
+    {
+        _app = SellaTor.Stubs.ApiServer.StandInApi.Create(["--urls", "http://127.0.0.1:0", .. options], State);
+        _app.StartAsync().GetAwaiter().GetResult();
+        Url = _app.Urls.First() + "/";
+        Environment.SetEnvironmentVariable("SELLATOR_API_URL", Url);
+    }
+
+    public static StandIn Start(params string[] options) => new(options);
+
+    /// <summary>
+    /// Signs the settings' account in through the API as a user would: send a code, read it off
+    /// the stand-in's console, log in.
+    /// </summary>
+    public async Task<SellaTor.Services.ApiClient> SignInAsync(SellaTor.Services.AppSettingsService settings, string account,
+        SellaTor.Services.AppUpdateStore? updates = null)
+    {
+        var api = new SellaTor.Services.ApiClient(settings, null, updates ?? new SellaTor.Services.AppUpdateStore());
+        await api.SendCodeAsync(account);
+        await api.LoginAsync(account, State.LastCode(account)!);
+        return api;
+    }
+
+    public ValueTask DisposeAsync() => _app.DisposeAsync();
+}
+
+[CollectionDefinition("api", DisableParallelization = true)]
+public sealed class ApiCollection;

@@ -20,7 +20,8 @@ public sealed class ApiClient
         _updates = updates ?? AppUpdateStore.Shared;
         _crypto = new AesGcmService("<encryption-passphrase>");
         _httpClient = httpClient ?? new HttpClient();
-        _httpClient.BaseAddress = new Uri(BaseUrl);
+        // SELLATOR_API_URL points the client at another API host, such as the stand-in server.
+        _httpClient.BaseAddress = new Uri(Environment.GetEnvironmentVariable("SELLATOR_API_URL") is { Length: > 0 } url ? url : BaseUrl);
     }
 
     public async Task<AnalyzeResult> AnalyzeAsync(string link, string countryCode = "", CancellationToken cancellationToken = default)
@@ -87,7 +88,7 @@ public sealed class ApiClient
         {
             throw new ApiException(
                 1000004,
-                LocalizationService.Text("Enter the verification code.", "请输入验证码。"));
+                LocalizationService.Text("请输入验证码。", "Enter the verification code."));
         }
 
         var result = await PostAsync<LoginResult>(
@@ -107,7 +108,7 @@ public sealed class ApiClient
         {
             throw new ApiException(
                 1000004,
-                LocalizationService.Text("The login response did not include a valid token.", "登录响应未包含有效令牌。"));
+                LocalizationService.Text("登录响应未包含有效令牌。", "The login response did not include a valid token."));
         }
 
         // The trimmed token is stored in settings, so every later request sends it in the
@@ -127,7 +128,7 @@ public sealed class ApiClient
         {
             throw new ApiException(
                 1000004,
-                LocalizationService.Text("Enter your email or phone number.", "请输入邮箱或手机号。"));
+                LocalizationService.Text("请输入邮箱或手机号。", "Enter your email or phone number."));
         }
         return normalized;
     }
