@@ -4,9 +4,9 @@ namespace SellaTor.Tests;
 
 /// <summary>
 /// Texts are (Chinese, English) pairs; these switch the process-wide language, so they run in the
-/// "api" collection, which runs alone.
+/// "process-wide" collection, which runs alone.
 /// </summary>
-[Collection("api")]
+[Collection("process-wide")]
 public class LanguageTests
 {
     private static bool IsChinese(string text) => text.Any(c => c >= '\u4e00' && c <= '\u9fff');

@@ -58,14 +58,21 @@ public static class Media
         string.Join(",", Run("ffprobe", "-v", "error", "-show_entries", "stream=codec_type", "-of", "csv=p=0", path)
             .Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries));
 
+    /// <summary>
+    /// The height of the file's first video stream.
+    /// </summary>
+    public static int Height(string path) =>
+        int.Parse(Run("ffprobe", "-v", "error", "-select_streams", "v:0", "-show_entries", "stream=height", "-of", "csv=p=0", path).Trim());
+
     public static double Duration(string path) =>
         double.Parse(Run("ffprobe", "-v", "error", "-show_entries", "format=duration", "-of", "csv=p=0", path),
             System.Globalization.CultureInfo.InvariantCulture);
 }
 
 /// <summary>
-/// The API stand-in started in-process on a free loopback port. ApiClient reads SELLATOR_API_URL
-/// when it is made, so tests that make one run in the "api" collection, one at a time.
+/// The API stand-in started in-process on a free loopback port, serving --media files too.
+/// ApiClient reads SELLATOR_API_URL when it is made, so tests that start one run in the
+/// "process-wide" collection, one at a time.
 /// </summary>
 public sealed class StandIn : IAsyncDisposable
 {
@@ -99,5 +106,9 @@ public sealed class StandIn : IAsyncDisposable
     public ValueTask DisposeAsync() => _app.DisposeAsync();
 }
 
-[CollectionDefinition("api", DisableParallelization = true)]
-public sealed class ApiCollection;
+/// <summary>
+/// Tests that touch process-wide state (SELLATOR_API_URL, the current language,
+/// DownloadCache.IsBusy) run here, alone.
+/// </summary>
+[CollectionDefinition("process-wide", DisableParallelization = true)]
+public sealed class ProcessWideCollection;

@@ -13,7 +13,7 @@ internal sealed class FileDownloader2
         {
             // A record still in "saving" with an existing destination, or a size that no longer
             // matches, means the file was changed outside this flow, so it is not reused.
-            if (record.State == "saving" || DownloadCache.GetVerifiedSize(record.Destination) != record.Size) throw DownloadCache.CreateException("download output", "媒体文件已变更。");
+            if (record.State == "saving" || DownloadCache.GetVerifiedSize(record.Destination) != record.Size) throw DownloadCache.CreateException("媒体文件已变更。", "download output");
             DownloadCache.WriteJson(path, record with { State = "completed" }); return record.Destination;
         }
         Directory.CreateDirectory(folder);
@@ -32,7 +32,7 @@ internal sealed class FileDownloader2
         {
             await using (var input = new FileStream(source, FileMode.Open, FileAccess.Read, FileShare.Read, 81920, true))
             await using (var output = new FileStream(temp, FileMode.CreateNew, FileAccess.Write, FileShare.None, 81920, true)) await input.CopyToAsync(output, token);
-            token.ThrowIfCancellationRequested(); if (DownloadCache.GetVerifiedSize(temp) != current.Size) throw DownloadCache.CreateException("download size", "媒体大小不匹配。");
+            token.ThrowIfCancellationRequested(); if (DownloadCache.GetVerifiedSize(temp) != current.Size) throw DownloadCache.CreateException("媒体大小不匹配。", "download size");
             // The "committing" state comes before the move and "completed" after it; File.Move
             // without overwrite fails if the destination already exists.
             DownloadCache.WriteJson(path, current with { State = "committing" }); File.Move(temp, destination); DownloadCache.WriteJson(path, current with { State = "completed" }); return destination;
@@ -43,6 +43,6 @@ internal sealed class FileDownloader2
     /// Reads at most 32 header bytes; when no signature matches, the caller falls back to the
     /// source extension.
     /// </summary>
-    private static string? Probe(string source) { using var f = File.OpenRead(source); var h = new byte[32]; var n = f.Read(h); if (n >= 3 && h[0] == 255 && h[1] == 216 && h[2] == 255) return "jpg"; if (n >= 8 && h[0] == 137 && h[1] == 80 && h[2] == 78 && h[3] == 71) return "png"; var s = Encoding.ASCII.GetString(h, 0, n); if (s.StartsWith("GIF", StringComparison.Ordinal) || s.StartsWith("BM", StringComparison.Ordinal)) return StringTable.Text104(); if (s.StartsWith("RIFF", StringComparison.Ordinal) && n >= 12 && s.Substring(8, 4) == "WEBP") return "webp"; if (s.StartsWith("\0\0", StringComparison.Ordinal) || s.StartsWith("II*\0", StringComparison.Ordinal)) return "tif"; return s.Contains("ftyp", StringComparison.Ordinal) || s.Contains("moov", StringComparison.Ordinal) ? "mp4" : null; }
+    private static string? Probe(string source) { using var f = File.OpenRead(source); var h = new byte[32]; var n = f.Read(h); if (n >= 3 && h[0] == 255 && h[1] == 216 && h[2] == 255) return "jpg"; if (n >= 8 && h[0] == 137 && h[1] == 80 && h[2] == 78 && h[3] == 71) return "png"; var s = Encoding.ASCII.GetString(h, 0, n); if (s.StartsWith("GIF", StringComparison.Ordinal) || s.StartsWith("BM", StringComparison.Ordinal)) return StringTable.Text104(); if (s.StartsWith("RIFF", StringComparison.Ordinal) && n >= 12 && s.Substring(8, 4) == "WEBP") return "webp"; if (s.StartsWith("MM\0*", StringComparison.Ordinal) || s.StartsWith("II*\0", StringComparison.Ordinal)) return "tif"; return s.Contains("ftyp", StringComparison.Ordinal) || s.Contains("moov", StringComparison.Ordinal) ? "mp4" : null; }
     public sealed record SaveRecord(string Destination, string? Temporary, long Size, string State);
 }

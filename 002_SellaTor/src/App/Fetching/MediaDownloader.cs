@@ -76,8 +76,9 @@ namespace App.Fetching
 
             report(new DownloadProgress(DownloadPhase.Preparing, null));
             // A receipt from an earlier run skips every download and merge step and goes straight
-            // to saving.
-            var temporary = DownloadCache.FindCachedFile(parent, "merged.mp4");
+            // to saving. The receipt's name differs from the merge output's, which is written into
+            // the same folder, so writing the receipt never overwrites the media.
+            var temporary = DownloadCache.FindCachedFile(parent, "merged.json");
             if (temporary is null)
             {
                 switch (plan)
@@ -150,7 +151,7 @@ namespace App.Fetching
                         throw DownloadCache.CreateException("无法处理下载计划", "The download plan is not supported.");
                 }
 
-                DownloadCache.WriteReceipt(temporary, Path.Combine(parent, "merged.mp4"));
+                DownloadCache.WriteReceipt(temporary, Path.Combine(parent, "merged.json"));
             }
 
             // Cancellation is checked again here, because a cache hit reaches this point without

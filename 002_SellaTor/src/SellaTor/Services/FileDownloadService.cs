@@ -37,7 +37,7 @@ public sealed class DownloadService
         if (formats.Any(c => c.MemberBenefits) && user?.MemberState is not (2 or 3))
         {
             throw new ApiException(1008,
-                LocalizationService.Text("This resource requires an active membership.", "当前资源需要会员权益，请先开通会员后重试。"));
+                LocalizationService.Text("当前资源需要会员权益，请先开通会员后重试。", "This resource requires an active membership."));
         }
     }
 

@@ -11,13 +11,13 @@ public static class DownloadCache
     /// time; it throws while IsBusy is set.
     /// </summary>
     public static string BeginBatch() { Clear(); var d = Path.Combine(Root, Guid.NewGuid().ToString("N")); Directory.CreateDirectory(d); return d; }
-    public static void Clear() { if (IsBusy) throw CreateException("download cache busy", "临时下载缓存正被使用。"); if (Directory.Exists(Root)) Remove(Root); }
+    public static void Clear() { if (IsBusy) throw CreateException("临时下载缓存正被使用。", "download cache busy"); if (Directory.Exists(Root)) Remove(Root); }
     /// <summary>
     /// Refuses to follow a reparse point, so a linked folder under Root is never walked or emptied;
     /// files go first because Directory.Delete needs an empty folder.
     /// </summary>
-    private static void Remove(string path) { if ((File.GetAttributes(path) & FileAttributes.ReparsePoint) != 0) throw CreateException("download cache changed", "临时下载缓存路径异常。"); foreach (var f in Directory.GetFiles(path)) File.Delete(f); foreach (var d in Directory.GetDirectories(path)) Remove(d); Directory.Delete(path); }
-    internal static DownloadException CreateException(string key, string zh) => new(LocalizationService.Text(key, zh));
+    private static void Remove(string path) { if ((File.GetAttributes(path) & FileAttributes.ReparsePoint) != 0) throw CreateException("临时下载缓存路径异常。", "download cache changed"); foreach (var f in Directory.GetFiles(path)) File.Delete(f); foreach (var d in Directory.GetDirectories(path)) Remove(d); Directory.Delete(path); }
+    internal static DownloadException CreateException(string zh, string en) => new(LocalizationService.Text(zh, en));
     internal static T? ReadJson<T>(string path) where T : class { return File.Exists(path) ? JsonSerializer.Deserialize<T>(File.ReadAllText(path)) : null; }
     /// <summary>
     /// Writing to a sibling .tmp and moving it over the target means a crash leaves either the old
@@ -27,7 +27,7 @@ public static class DownloadCache
     /// <summary>
     /// Empty files count as failures, not as a size of zero.
     /// </summary>
-    internal static long GetVerifiedSize(string p) { var i = new FileInfo(p); if (!i.Exists || i.Length <= 0 || (i.Attributes & FileAttributes.ReparsePoint) != 0) throw CreateException("download output", "缓存文件异常。"); return i.Length; }
+    internal static long GetVerifiedSize(string p) { var i = new FileInfo(p); if (!i.Exists || i.Length <= 0 || (i.Attributes & FileAttributes.ReparsePoint) != 0) throw CreateException("缓存文件异常。", "download output"); return i.Length; }
     /// <summary>
     /// The receipt's name must be a bare file name with no separators or drive colon, so it cannot
     /// point outside the folder; a size mismatch counts as a cache miss.
