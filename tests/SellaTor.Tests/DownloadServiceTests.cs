@@ -1,3 +1,6 @@
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Logging;
 using SellaTor.Models;
 using SellaTor.Services;
 using SellaTor.Services.Downloads;
@@ -54,7 +57,7 @@ public class DownloadServiceTests
         public async ValueTask DisposeAsync()
         {
             await Server.DisposeAsync();
-            if (Environment.GetEnvironmentVariable("KEEP") == null) Folder.Dispose(); else Console.WriteLine("KEPT " + Folder.Path);
+            Folder.Dispose();
         }
     }
 
@@ -140,9 +143,120 @@ public class DownloadServiceTests
         await using var setup = new Setup();
         Media.Video(setup.Media("video.mp4"));
         using var cancel = new CancellationTokenSource();
-        cancel.Cancel();
-
-        await Assert.ThrowsAnyAsync<OperationCanceledException>(() => setup.SaveAsync(new DownloadPlan.Direct(setup.Format("video.mp4")), cancel.Token));
+        var service = setup.Service;
+        service.BeginBatch();
+        try
+        {
+            // Cancelled as soon as the transfer reports, like the Cancel button mid-download.
+            await Assert.ThrowsAnyAsync<OperationCanceledException>(() => service.ExecuteAsync(new DownloadPlan.Direct(setup.Format("video.mp4")), 1,
+                new ActionProgress<DownloadProgress>(report => { setup.Reports.Add(report); if (report.Phase == DownloadPhase.Downloading) cancel.Cancel(); }), cancel.Token));
+        }
+        finally
+        {
+            service.EndBatch();
+        }
+        Assert.Equal([DownloadPhase.Preparing, DownloadPhase.Downloading], setup.Reports.Select(r => r.Phase));
         Assert.False(Directory.Exists(setup.Folder["saved"]));
+    }
+
+    /// <summary>
+    /// A VOD HLS stream made by ffmpeg in the folder, named index.m3u8.
+    /// </summary>
+    private static void Hls(string folder, string input, params string[] options)
+    {
+        Directory.CreateDirectory(folder);
+        Media.Run("ffmpeg", ["-v", "error", "-f", "lavfi", "-i", input, .. options, "-f", "hls", "-hls_time", "1",
+            "-hls_playlist_type", "vod", Path.Combine(folder, "index.m3u8")]);
+    }
+
+    [Fact]
+    public async Task Hls_master_playlist_takes_the_variant_by_height_with_its_audio_rendition_and_init_sections()
+    {
+        await using var setup = new Setup();
+        Hls(setup.Media("low"), "testsrc=size=64x48:rate=10:duration=2", "-c:v", "libx264", "-pix_fmt", "yuv420p", "-hls_segment_type", "fmp4");
+        Hls(setup.Media("high"), "testsrc=size=128x96:rate=10:duration=2", "-c:v", "libx264", "-pix_fmt", "yuv420p", "-hls_segment_type", "fmp4");
+        Hls(setup.Media("audio"), "sine=duration=2", "-c:a", "aac");
+        File.WriteAllText(setup.Media("master.m3u8"), """
+            #EXTM3U
+            #EXT-X-MEDIA:TYPE=AUDIO,GROUP-ID="aud",NAME="main",DEFAULT=YES,URI="audio/index.m3u8"
+            #EXT-X-STREAM-INF:BANDWIDTH=200000,RESOLUTION=128x96,AUDIO="aud"
+            high/index.m3u8
+            #EXT-X-STREAM-INF:BANDWIDTH=100000,RESOLUTION=64x48,AUDIO="aud"
+            low/index.m3u8
+            """);
+        var format = setup.Format("master.m3u8");
+        format.Height = 48;
+
+        var saved = await setup.SaveAsync(new DownloadPlan.Direct(format));
+
+        Assert.Equal("video,audio", Media.Streams(saved));
+        Assert.Equal(48, Media.Height(saved));
+        Assert.InRange(Media.Duration(saved), 1.8, 2.3);
+        var phases = setup.Reports.Select(r => r.Phase).ToList();
+        Assert.Equal([DownloadPhase.Preparing, DownloadPhase.Downloading, DownloadPhase.Merging, DownloadPhase.Saving, DownloadPhase.Finished], phases.Distinct());
+    }
+
+    [Fact]
+    public async Task A_direct_link_that_answers_with_an_aes_128_playlist_is_fetched_and_decrypted_as_hls()
+    {
+        await using var setup = new Setup();
+        Directory.CreateDirectory(setup.Media("aes"));
+        File.WriteAllBytes(setup.Media("aes/enc.key"), System.Security.Cryptography.RandomNumberGenerator.GetBytes(16));
+        File.WriteAllLines(setup.Media("keyinfo"), ["enc.key", setup.Media("aes/enc.key"), "0123456789abcdef0123456789abcdef"]);
+        Hls(setup.Media("aes"), "testsrc=size=64x48:rate=10:duration=2", "-c:v", "libx264", "-pix_fmt", "yuv420p", "-hls_key_info_file", setup.Media("keyinfo"));
+        // Served without the .m3u8 name, the body itself shows it is a playlist.
+        File.Move(setup.Media("aes/index.m3u8"), setup.Media("aes/stream"));
+
+        var saved = await setup.SaveAsync(new DownloadPlan.Direct(setup.Format("aes/stream")));
+
+        Assert.Equal("video", Media.Streams(saved));
+        Assert.InRange(Media.Duration(saved), 1.8, 2.3);
+    }
+
+    [Fact]
+    public async Task An_interrupted_transfer_resumes_from_its_partial_file()
+    {
+        using var folder = new TestFolder();
+        var bytes = File.ReadAllBytes(Media.Video(folder["clip.mp4"], 3));
+        var requests = new List<string>();
+        // The first answer promises the whole file, sends half and drops the connection.
+        var builder = WebApplication.CreateBuilder();
+        builder.Logging.ClearProviders();
+        await using var app = builder.Build();
+        app.Urls.Add("http://127.0.0.1:0");
+        app.MapGet("/clip", async context =>
+        {
+            requests.Add($"{context.Request.Headers.Range}|{context.Request.Headers.IfRange}");
+            if (requests.Count == 1)
+            {
+                context.Response.ContentLength = bytes.Length;
+                context.Response.Headers.ETag = "\"v1\"";
+                await context.Response.Body.WriteAsync(bytes.AsMemory(0, bytes.Length / 2));
+                await context.Response.Body.FlushAsync();
+                // Gives the half time to reach the client before the connection is reset.
+                await Task.Delay(300);
+                context.Abort();
+                return;
+            }
+            await Results.File(bytes, "video/mp4", entityTag: new Microsoft.Net.Http.Headers.EntityTagHeaderValue("\"v1\""), enableRangeProcessing: true).ExecuteAsync(context);
+        });
+        await app.StartAsync();
+        var settings = new AppSettingsService(folder["settings"]);
+        settings.DownloadFolder = folder["saved"];
+        var service = new DownloadService(new FfmpegService(settings), settings, folder["cache"]);
+        var plan = new DownloadPlan.Direct(new MediaFormat { Url = app.Urls.First() + "/clip", Extension = "mp4" });
+
+        service.BeginBatch();
+        try
+        {
+            await Assert.ThrowsAnyAsync<Exception>(() => service.ExecuteAsync(plan, 1));
+            var saved = await service.ExecuteAsync(plan, 1);
+            Assert.Equal(bytes, File.ReadAllBytes(saved));
+        }
+        finally
+        {
+            service.EndBatch();
+        }
+        Assert.Equal([$"|", $"bytes={bytes.Length / 2}-|\"v1\""], requests);
     }
 }

@@ -44,4 +44,28 @@ public class LanguageTests
         Assert.All(await MessagesAsync("zh-CN", refusals), message => Assert.True(IsChinese(message), message));
         Assert.All(await MessagesAsync(LocalizationService.EnglishLanguage, refusals), message => Assert.False(IsChinese(message), message));
     }
+
+    [Fact]
+    public async Task Download_refusals_speak_the_current_language()
+    {
+        using var folder = new TestFolder();
+        var settings = new AppSettingsService(folder["settings"]);
+        var service = new DownloadService(new FfmpegService(settings), settings, folder["cache"]);
+        Func<Task>[] refusals =
+        [
+            () => Task.Run(() => DownloadService.EnsureMembership([new SellaTor.Models.MediaFormat { MemberBenefits = true }], null)),
+            () => Task.Run(SellaTor.Services.Downloads.DownloadCache.Clear),
+            () => Task.Run(() => SellaTor.Services.Downloads.DownloadCache.GetVerifiedSize(folder["missing"])),
+        ];
+        service.BeginBatch();
+        try
+        {
+            Assert.All(await MessagesAsync("zh-CN", refusals), message => Assert.True(IsChinese(message), message));
+            Assert.All(await MessagesAsync(LocalizationService.EnglishLanguage, refusals), message => Assert.False(IsChinese(message), message));
+        }
+        finally
+        {
+            service.EndBatch();
+        }
+    }
 }
