@@ -30,6 +30,11 @@ public sealed partial class LoginDialog : ContentDialog
 
     public bool LoginSucceeded { get; private set; }
 
+    /// <summary>
+    /// The privacy page, shown here and by the settings page.
+    /// </summary>
+    public const string PrivacyPolicyUrl = "https://www.privacy-portal.example/html/agreementprivacy/";
+
     private void ApplyLanguage()
     {
         LoginTitleText.Text = LocalizationService.Text("验证码登录", "Verification Code Login");
@@ -244,7 +249,7 @@ public sealed partial class LoginDialog : ContentDialog
         PrivacyPanel.Visibility = Visibility.Visible;
         PrivacyLoadingRing.IsActive = true;
         PrivacyBrowser.NavigationCompleted += PrivacyBrowser_NavigationCompleted;
-        await WebViewUserAgentService.NavigateAsync(PrivacyBrowser, "https://www.privacy-portal.example/html/agreementprivacy/");
+        await WebViewUserAgentService.NavigateAsync(PrivacyBrowser, PrivacyPolicyUrl);
     }
 
     // 隐私协议页面加载完成
