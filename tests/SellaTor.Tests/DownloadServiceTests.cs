@@ -32,7 +32,7 @@ public class DownloadServiceTests
             Service = new DownloadService(new FfmpegService(Settings), Settings, Folder["cache"]);
         }
 
-        public string Media(string name) => Path.Combine(Folder["media"], name);
+        public string MediaPath(string name) => Path.Combine(Folder["media"], name);
 
         public MediaFormat Format(string name, string mediaType = "video") =>
             new() { Url = Server.Url + "media/" + name, MediaType = mediaType };
@@ -65,8 +65,8 @@ public class DownloadServiceTests
     public async Task Direct_file_is_saved_with_its_sniffed_extension_and_a_rerun_is_served_from_the_receipts()
     {
         await using var setup = new Setup();
-        Media.Video(setup.Media("clip.mp4"));
-        File.Move(setup.Media("clip.mp4"), setup.Media("clip.bin"));
+        Media.Video(setup.MediaPath("clip.mp4"));
+        File.Move(setup.MediaPath("clip.mp4"), setup.MediaPath("clip.bin"));
         var plan = new DownloadPlan.Direct(setup.Format("clip.bin"));
 
         setup.Service.BeginBatch();
@@ -75,14 +75,14 @@ public class DownloadServiceTests
             var saved = await setup.Service.ExecuteAsync(plan, 1, new ActionProgress<DownloadProgress>(setup.Reports.Add));
             Assert.Equal(setup.Folder["saved"], Path.GetDirectoryName(saved));
             Assert.EndsWith(".mp4", saved);
-            Assert.Equal(File.ReadAllBytes(setup.Media("clip.bin")), File.ReadAllBytes(saved));
+            Assert.Equal(File.ReadAllBytes(setup.MediaPath("clip.bin")), File.ReadAllBytes(saved));
             var phases = setup.Reports.Select(r => r.Phase).ToList();
             Assert.Equal([DownloadPhase.Preparing, DownloadPhase.Downloading, DownloadPhase.Saving, DownloadPhase.Finished], phases.Distinct());
             Assert.Equal(phases.Order(), phases);
             Assert.Equal(1, setup.Reports[^1].Value);
 
             // The batch keeps its receipts: the same plan again needs no fetch.
-            File.Delete(setup.Media("clip.bin"));
+            File.Delete(setup.MediaPath("clip.bin"));
             Assert.Equal(saved, await setup.Service.ExecuteAsync(plan, 1));
             Assert.Single(Directory.GetFiles(setup.Folder["saved"]));
             Assert.Throws<DownloadException>(DownloadCache.Clear);
@@ -97,8 +97,8 @@ public class DownloadServiceTests
     public async Task Html_pages_and_empty_bodies_are_refused()
     {
         await using var setup = new Setup();
-        File.WriteAllText(setup.Media("page.mp4"), "<!DOCTYPE html><html><body>Not found</body></html>");
-        File.WriteAllText(setup.Media("empty.mp4"), "");
+        File.WriteAllText(setup.MediaPath("page.mp4"), "<!DOCTYPE html><html><body>Not found</body></html>");
+        File.WriteAllText(setup.MediaPath("empty.mp4"), "");
 
         await Assert.ThrowsAsync<DownloadException>(() => setup.SaveAsync(new DownloadPlan.Direct(setup.Format("page.mp4"))));
         await Assert.ThrowsAsync<DownloadException>(() => setup.SaveAsync(new DownloadPlan.Direct(setup.Format("empty.mp4"))));
@@ -110,8 +110,8 @@ public class DownloadServiceTests
     public async Task Video_and_audio_are_merged_into_one_file()
     {
         await using var setup = new Setup();
-        Media.Video(setup.Media("video.mp4"));
-        Media.Audio(setup.Media("audio.m4a"));
+        Media.Video(setup.MediaPath("video.mp4"));
+        Media.Audio(setup.MediaPath("audio.m4a"));
 
         var saved = await setup.SaveAsync(new DownloadPlan.Merge(setup.Format("video.mp4"), setup.Format("audio.m4a", "audio")));
 
@@ -124,8 +124,8 @@ public class DownloadServiceTests
     public async Task Playlist_entries_are_joined_in_index_order_and_bad_indexes_are_refused()
     {
         await using var setup = new Setup();
-        Media.Run("ffmpeg", "-v", "error", "-f", "lavfi", "-i", "testsrc=size=64x48:rate=10:duration=1", "-c:v", "libx264", "-pix_fmt", "yuv420p", setup.Media("first.mp4"));
-        Media.Run("ffmpeg", "-v", "error", "-f", "lavfi", "-i", "testsrc=size=96x72:rate=10:duration=2", "-c:v", "libx264", "-pix_fmt", "yuv420p", setup.Media("second.mp4"));
+        Media.Run("ffmpeg", "-v", "error", "-f", "lavfi", "-i", "testsrc=size=64x48:rate=10:duration=1", "-c:v", "libx264", "-pix_fmt", "yuv420p", setup.MediaPath("first.mp4"));
+        Media.Run("ffmpeg", "-v", "error", "-f", "lavfi", "-i", "testsrc=size=96x72:rate=10:duration=2", "-c:v", "libx264", "-pix_fmt", "yuv420p", setup.MediaPath("second.mp4"));
         MediaFormat Entry(string name, int? index) { var format = setup.Format(name); format.PlaylistIndex = index; return format; }
 
         var saved = await setup.SaveAsync(new DownloadPlan.Entries([Entry("second.mp4", 2), Entry("first.mp4", 1)]));
@@ -141,7 +141,7 @@ public class DownloadServiceTests
     public async Task Cancelling_stops_the_download_as_cancellation()
     {
         await using var setup = new Setup();
-        Media.Video(setup.Media("video.mp4"));
+        Media.Video(setup.MediaPath("video.mp4"));
         using var cancel = new CancellationTokenSource();
         var service = setup.Service;
         service.BeginBatch();
@@ -173,10 +173,10 @@ public class DownloadServiceTests
     public async Task Hls_master_playlist_takes_the_variant_by_height_with_its_audio_rendition_and_init_sections()
     {
         await using var setup = new Setup();
-        Hls(setup.Media("low"), "testsrc=size=64x48:rate=10:duration=2", "-c:v", "libx264", "-pix_fmt", "yuv420p", "-hls_segment_type", "fmp4");
-        Hls(setup.Media("high"), "testsrc=size=128x96:rate=10:duration=2", "-c:v", "libx264", "-pix_fmt", "yuv420p", "-hls_segment_type", "fmp4");
-        Hls(setup.Media("audio"), "sine=duration=2", "-c:a", "aac");
-        File.WriteAllText(setup.Media("master.m3u8"), """
+        Hls(setup.MediaPath("low"), "testsrc=size=64x48:rate=10:duration=2", "-c:v", "libx264", "-pix_fmt", "yuv420p", "-hls_segment_type", "fmp4");
+        Hls(setup.MediaPath("high"), "testsrc=size=128x96:rate=10:duration=2", "-c:v", "libx264", "-pix_fmt", "yuv420p", "-hls_segment_type", "fmp4");
+        Hls(setup.MediaPath("audio"), "sine=duration=2", "-c:a", "aac");
+        File.WriteAllText(setup.MediaPath("master.m3u8"), """
             #EXTM3U
             #EXT-X-MEDIA:TYPE=AUDIO,GROUP-ID="aud",NAME="main",DEFAULT=YES,URI="audio/index.m3u8"
             #EXT-X-STREAM-INF:BANDWIDTH=200000,RESOLUTION=128x96,AUDIO="aud"
@@ -200,12 +200,12 @@ public class DownloadServiceTests
     public async Task A_direct_link_that_answers_with_an_aes_128_playlist_is_fetched_and_decrypted_as_hls()
     {
         await using var setup = new Setup();
-        Directory.CreateDirectory(setup.Media("aes"));
-        File.WriteAllBytes(setup.Media("aes/enc.key"), System.Security.Cryptography.RandomNumberGenerator.GetBytes(16));
-        File.WriteAllLines(setup.Media("keyinfo"), ["enc.key", setup.Media("aes/enc.key"), "0123456789abcdef0123456789abcdef"]);
-        Hls(setup.Media("aes"), "testsrc=size=64x48:rate=10:duration=2", "-c:v", "libx264", "-pix_fmt", "yuv420p", "-hls_key_info_file", setup.Media("keyinfo"));
+        Directory.CreateDirectory(setup.MediaPath("aes"));
+        File.WriteAllBytes(setup.MediaPath("aes/enc.key"), System.Security.Cryptography.RandomNumberGenerator.GetBytes(16));
+        File.WriteAllLines(setup.MediaPath("keyinfo"), ["enc.key", setup.MediaPath("aes/enc.key"), "0123456789abcdef0123456789abcdef"]);
+        Hls(setup.MediaPath("aes"), "testsrc=size=64x48:rate=10:duration=2", "-c:v", "libx264", "-pix_fmt", "yuv420p", "-hls_key_info_file", setup.MediaPath("keyinfo"));
         // Served without the .m3u8 name, the body itself shows it is a playlist.
-        File.Move(setup.Media("aes/index.m3u8"), setup.Media("aes/stream"));
+        File.Move(setup.MediaPath("aes/index.m3u8"), setup.MediaPath("aes/stream"));
 
         var saved = await setup.SaveAsync(new DownloadPlan.Direct(setup.Format("aes/stream")));
 
