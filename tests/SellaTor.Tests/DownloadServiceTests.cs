@@ -94,7 +94,7 @@ public class DownloadServiceTests
     }
 
     [Fact]
-    public async Task Html_pages_and_empty_bodies_are_refused()
+    public async Task Html_pages_empty_bodies_and_missing_files_are_refused()
     {
         await using var setup = new Setup();
         File.WriteAllText(setup.MediaPath("page.mp4"), "<!DOCTYPE html><html><body>Not found</body></html>");
@@ -103,6 +103,9 @@ public class DownloadServiceTests
         await Assert.ThrowsAsync<DownloadException>(() => setup.SaveAsync(new DownloadPlan.Direct(setup.Format("page.mp4"))));
         await Assert.ThrowsAsync<DownloadException>(() => setup.SaveAsync(new DownloadPlan.Direct(setup.Format("empty.mp4"))));
         await Assert.ThrowsAsync<DownloadException>(() => setup.SaveAsync(new DownloadPlan.Direct(setup.Format("missing.mp4"))));
+        var missingStream = await Assert.ThrowsAsync<App.Fetching.StreamException>(() => setup.SaveAsync(new DownloadPlan.Direct(setup.Format("missing.m3u8"))));
+        Assert.Equal((App.Fetching.HlsResourceKind.MainPlaylist, 404), (missingStream.Stage, missingStream.StatusCode));
+        Assert.Contains("404", missingStream.Message);
         Assert.False(Directory.Exists(setup.Folder["saved"]) && Directory.EnumerateFiles(setup.Folder["saved"]).Any());
     }
 
