@@ -234,8 +234,16 @@ public sealed partial class RecordsView : Microsoft.UI.Xaml.Controls.UserControl
                 Records.Remove(record);
             }
 
-            // Deleting the last row shows the empty state directly rather than reloading.
-            if (Records.Count == 0)
+            // The server's pages shift up after a deletion, so the next load asks again for the
+            // page that now holds the first record not shown; the rows already listed are skipped.
+            _currentPage = Records.Count / PageSize;
+            // Deleting the last row shows the empty state directly when no page is left; otherwise
+            // the next page is fetched, since with no rows realized scrolling never asks for it.
+            if (Records.Count == 0 && _hasMore)
+            {
+                await LoadPageAsync(_currentPage + 1);
+            }
+            else if (Records.Count == 0)
             {
                 ShowState(LocalizationService.Text("暂无提取记录", "No extraction history"), false);
             }

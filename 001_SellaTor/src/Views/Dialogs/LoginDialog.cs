@@ -248,6 +248,8 @@ public sealed partial class LoginDialog : ContentDialog
         MainBorder.Height = 560;
         PrivacyPanel.Visibility = Visibility.Visible;
         PrivacyLoadingRing.IsActive = true;
+        // Removed first so that each opening leaves one handler, not one more.
+        PrivacyBrowser.NavigationCompleted -= PrivacyBrowser_NavigationCompleted;
         PrivacyBrowser.NavigationCompleted += PrivacyBrowser_NavigationCompleted;
         await WebViewUserAgentService.NavigateAsync(PrivacyBrowser, PrivacyPolicyUrl);
     }
