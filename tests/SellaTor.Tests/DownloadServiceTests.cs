@@ -106,6 +106,12 @@ public class DownloadServiceTests
         var missingStream = await Assert.ThrowsAsync<App.Fetching.StreamException>(() => setup.SaveAsync(new DownloadPlan.Direct(setup.Format("missing.m3u8"))));
         Assert.Equal((App.Fetching.HlsResourceKind.MainPlaylist, 404), (missingStream.Stage, missingStream.StatusCode));
         Assert.Contains("404", missingStream.Message);
+        // With one stream, a missing stream list or audio list is named in the plain phrase.
+        File.WriteAllText(setup.MediaPath("video.m3u8"), "#EXTM3U\n#EXT-X-TARGETDURATION:1\n#EXTINF:1,\nvideo.ts\n#EXT-X-ENDLIST\n");
+        File.WriteAllText(setup.MediaPath("no-video.m3u8"), "#EXTM3U\n#EXT-X-STREAM-INF:BANDWIDTH=1\nmissing/video.m3u8\n");
+        File.WriteAllText(setup.MediaPath("no-audio.m3u8"), "#EXTM3U\n#EXT-X-MEDIA:TYPE=AUDIO,GROUP-ID=\"a\",NAME=\"a\",URI=\"missing/audio.m3u8\"\n#EXT-X-STREAM-INF:BANDWIDTH=1,AUDIO=\"a\"\nvideo.m3u8\n");
+        Assert.Contains("selected stream list", (await Assert.ThrowsAsync<App.Fetching.StreamException>(() => setup.SaveAsync(new DownloadPlan.Direct(setup.Format("no-video.m3u8"))))).Message);
+        Assert.Contains("selected audio list", (await Assert.ThrowsAsync<App.Fetching.StreamException>(() => setup.SaveAsync(new DownloadPlan.Direct(setup.Format("no-audio.m3u8"))))).Message);
         Assert.False(Directory.Exists(setup.Folder["saved"]) && Directory.EnumerateFiles(setup.Folder["saved"]).Any());
     }
 

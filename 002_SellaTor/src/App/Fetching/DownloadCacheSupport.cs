@@ -26,9 +26,9 @@ internal sealed class StreamException : Exception
     {
         HlsResourceKind.MainPlaylist when !multipleStreams => "video asset list",
         HlsResourceKind.MainPlaylist => StringTable.Text93(),
-        HlsResourceKind.VariantPlaylist when multipleStreams => "selected stream list",
+        HlsResourceKind.VariantPlaylist when !multipleStreams => "selected stream list",
         HlsResourceKind.VariantPlaylist => StringTable.Text88(),
-        HlsResourceKind.AudioPlaylist when multipleStreams => "selected audio list",
+        HlsResourceKind.AudioPlaylist when !multipleStreams => "selected audio list",
         HlsResourceKind.AudioPlaylist => StringTable.Text89(),
         HlsResourceKind.Key when !multipleStreams => "video encryption key",
         HlsResourceKind.Key => StringTable.Text96(),
