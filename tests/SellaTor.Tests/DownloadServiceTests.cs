@@ -130,6 +130,52 @@ public class DownloadServiceTests
     }
 
     [Fact]
+    public async Task Download_progress_holds_while_the_other_format_converts_its_hls_stream()
+    {
+        await using var setup = new Setup();
+        Hls(setup.MediaPath("hls"), "testsrc=size=64x48:rate=10:duration=2", "-c:v", "libx264", "-pix_fmt", "yuv420p");
+        var audio = File.ReadAllBytes(Media.Audio(setup.Folder["audio.m4a"]));
+        // The audio sends its second half only once the HLS conversion has begun, and the FFmpeg
+        // named in Settings waits a second before it starts, so that half arrives mid-conversion.
+        var converting = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
+        var builder = WebApplication.CreateBuilder();
+        builder.Logging.ClearProviders();
+        await using var app = builder.Build();
+        app.Urls.Add("http://127.0.0.1:0");
+        app.MapGet("/audio", async context =>
+        {
+            context.Response.ContentLength = audio.Length;
+            await context.Response.Body.WriteAsync(audio.AsMemory(0, audio.Length / 2));
+            await context.Response.Body.FlushAsync();
+            await converting.Task.WaitAsync(TimeSpan.FromSeconds(30));
+            await context.Response.Body.WriteAsync(audio.AsMemory(audio.Length / 2));
+        });
+        await app.StartAsync();
+        File.WriteAllText(setup.Folder["ffmpeg"], "#!/bin/sh\nsleep 1\nexec ffmpeg \"$@\"\n");
+        Media.Run("chmod", "+x", setup.Folder["ffmpeg"]);
+        setup.Settings.FfmpegPath = setup.Folder["ffmpeg"];
+        var plan = new DownloadPlan.Merge(setup.Format("hls/index.m3u8"), new MediaFormat { Url = app.Urls.First() + "/audio", Extension = "m4a", MediaType = "audio" });
+
+        setup.Service.BeginBatch();
+        try
+        {
+            var saved = await setup.Service.ExecuteAsync(plan, 1, new ActionProgress<DownloadProgress>(report =>
+            {
+                setup.Reports.Add(report);
+                if (report.Phase == DownloadPhase.Merging) converting.TrySetResult();
+            }));
+            Assert.Equal("video,audio", Media.Streams(saved));
+        }
+        finally
+        {
+            setup.Service.EndBatch();
+        }
+        var fractions = setup.Reports.Where(r => r.Phase == DownloadPhase.Downloading).Select(r => r.Value).SkipWhile(v => v is null).ToList();
+        Assert.DoesNotContain(null, fractions);
+        Assert.Equal(fractions.Order(), fractions);
+    }
+
+    [Fact]
     public async Task Playlist_entries_are_joined_in_index_order_and_bad_indexes_are_refused()
     {
         await using var setup = new Setup();

@@ -195,14 +195,16 @@ namespace App.Fetching
                                 // serialises access to fractions and to the shared report.
                                 lock (gate)
                                 {
-                                    fractions[index] = value.Value;
                                     // Merging progress from an HLS conversion is passed through
-                                    // unchanged instead of being averaged into download progress.
+                                    // unchanged instead of being averaged into download progress,
+                                    // so it leaves the format's download fraction as it was.
                                     if (value.Phase == DownloadPhase.Merging)
                                     {
                                         report(value);
                                         return;
                                     }
+
+                                    fractions[index] = value.Value;
 
                                     // The overall fraction is the plain mean, and only once every
                                     // format has reported one. For example, 0.2 and 0.6 give 0.4.
