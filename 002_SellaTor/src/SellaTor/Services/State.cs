@@ -207,9 +207,9 @@ public sealed class AppSettingsService
     public string Token
     {
         get => Read().Token;
-        // Each setter reads the whole file and writes it back, so each property change is a full
-        // round trip.
-        set { var state = Read(); state.Token = value; Write(state); }
+        // Each setter reads the whole file and writes it back under one lock, so each property
+        // change is a full round trip that a change made at the same time cannot undo.
+        set { lock (SyncRoot) { var state = Read(true); state.Token = value; Write(state); } }
     }
 
     public string DownloadFolder
@@ -222,13 +222,13 @@ public sealed class AppSettingsService
                 ? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Downloads", "快存")
                 : value;
         }
-        set { var state = Read(); state.DownloadFolder = value; Write(state); }
+        set { lock (SyncRoot) { var state = Read(true); state.DownloadFolder = value; Write(state); } }
     }
 
     public string FfmpegPath
     {
         get => Read().FfmpegPath;
-        set { var state = Read(); state.FfmpegPath = value; Write(state); }
+        set { lock (SyncRoot) { var state = Read(true); state.FfmpegPath = value; Write(state); } }
     }
 
     public string Language
@@ -243,17 +243,24 @@ public sealed class AppSettingsService
         }
         set
         {
-            var state = Read();
-            state.Language = value == global::Localization.StringTable.Text25() || value == global::Localization.StringTable.Text37()
-                ? global::Localization.StringTable.Text25()
-                : "zh-CN";
-            Write(state);
+            lock (SyncRoot)
+            {
+                var state = Read(true);
+                state.Language = value == global::Localization.StringTable.Text25() || value == global::Localization.StringTable.Text37()
+                    ? global::Localization.StringTable.Text25()
+                    : "zh-CN";
+                Write(state);
+            }
         }
     }
 
     public void SignOut() => Token = string.Empty;
 
-    private SettingsData Read()
+    /// <summary>
+    /// A file that cannot be read gives the defaults; for a setter only a corrupt one does, and one
+    /// held by another program throws, so the defaults are never written over saved settings.
+    /// </summary>
+    private SettingsData Read(bool forUpdate = false)
     {
         lock (SyncRoot)
         {
@@ -263,7 +270,7 @@ public sealed class AppSettingsService
                     ? System.Text.Json.JsonSerializer.Deserialize<SettingsData>(File.ReadAllText(SettingsPath), JsonOptions) ?? new()
                     : new();
             }
-            catch
+            catch (Exception exception) when (!forUpdate || exception is System.Text.Json.JsonException)
             {
                 return new();
             }
