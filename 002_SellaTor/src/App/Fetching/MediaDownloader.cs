@@ -17,7 +17,7 @@ namespace App.Fetching
 
         private readonly AppSettingsService _settings;
 
-        private readonly FileDownloader2 _saver = new();
+        private readonly FileSaver _saver = new();
 
         private readonly SemaphoreSlim _hlsGate = new(1, 1);
 
@@ -158,7 +158,7 @@ namespace App.Fetching
             // any awaited work that would observe the token.
             token.ThrowIfCancellationRequested();
             report(new DownloadProgress(DownloadPhase.Saving, null));
-            var saved = await this._saver.DownloadAsync(temporary, parent, this._settings.DownloadFolder, token);
+            var saved = await this._saver.SaveAsync(temporary, parent, this._settings.DownloadFolder, token);
             report(new DownloadProgress(DownloadPhase.Finished, 1));
             return saved;
         }

@@ -4,9 +4,9 @@ using Localization;
 
 namespace App.Fetching;
 
-internal sealed class FileDownloader2
+internal sealed class FileSaver
 {
-    public async Task<string> DownloadAsync(string source, string directory, string folder, CancellationToken token)
+    public async Task<string> SaveAsync(string source, string directory, string folder, CancellationToken token)
     {
         var path = Path.Combine(directory, "saved.session"); var record = DownloadCache.ReadJson<SaveRecord>(path);
         if (record is not null && File.Exists(record.Destination))
