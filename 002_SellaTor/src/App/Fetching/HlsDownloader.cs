@@ -48,7 +48,7 @@ internal sealed class HlsDownloader : IDisposable
 
             if (audioUrl is not null)
             {
-                var unexpectedVariant = await ResolveAsync(
+                var resolvedAudio = await ResolveAsync(
                     audioUrl,
                     null,
                     [],
@@ -57,12 +57,12 @@ internal sealed class HlsDownloader : IDisposable
                     token
                 );
 
-                if (unexpectedVariant.AudioUrl is not null)
+                if (resolvedAudio.AudioUrl is not null)
                 {
                     throw HlsPlaylistParser.BuildPlaylistException("音频播放列表不能再指向额外媒体播放列表");
                 }
 
-                audio = unexpectedVariant.Media;
+                audio = resolvedAudio.Media;
             }
 
             plan = new Plan(Version: 1, Video: video, Audio: audio);
@@ -146,8 +146,7 @@ internal sealed class HlsDownloader : IDisposable
                         // files count too, so a resumed run starts near where it left off.
                         lock (gate)
                         {
-                            int c = completedCount;
-                            completedCount = ++c;
+                            completedCount++;
                             progress(
                                 new DownloadProgress(
                                     DownloadPhase.Downloading,
@@ -250,10 +249,9 @@ internal sealed class HlsDownloader : IDisposable
         CancellationToken token
     )
     {
-        int? preferredHeight = height;
-        HlsMedia? mappedVideo = null;
-        Uri? mappedAudioPlaylist = null;
-        HlsMedia? mappedSelected = null;
+        HlsMedia? variantMedia = null;
+        Uri? audioPlaylist = null;
+        HlsMedia? mediaPlaylist = null;
 
         // Depth and the visited set stop redirect or variant loops; at most five nested levels are
         // followed.
@@ -310,7 +308,7 @@ internal sealed class HlsDownloader : IDisposable
             switch (playlist.Media, playlist.Variants)
             {
                 case (HlsMedia media, _):
-                    mappedSelected = media;
+                    mediaPlaylist = media;
                     break;
                 case (_, var variants):
                     var candidates = variants.AsEnumerable();
@@ -318,7 +316,7 @@ internal sealed class HlsDownloader : IDisposable
                     // match, the list is empty and the playlist is rejected rather than exceeding
                     // the cap.
                     if (
-                        preferredHeight is int maxHeight
+                        height is int maxHeight
                         && candidates.Any(static v => v.Height is not null)
                     )
                     {
@@ -348,7 +346,7 @@ internal sealed class HlsDownloader : IDisposable
                         var selectedAudio =
                             audioCandidates
                                 .Where(static rendition => rendition.IsDefault)
-                                .ToList() is [var defaultRenditionValue] ? defaultRenditionValue
+                                .ToList() is [var defaultRendition] ? defaultRendition
                             : audioCandidates.Count == 1 ? audioCandidates[0]
                             : null;
                         if (selectedAudio is null)
@@ -357,9 +355,9 @@ internal sealed class HlsDownloader : IDisposable
                         }
                         selectedAudioPlaylist = selectedAudio.Url;
                     }
-                    (mappedVideo, var nestedAudioPlaylist) = await ResolveAsync(
+                    (variantMedia, var nestedAudioPlaylist) = await ResolveAsync(
                         variant.Url,
-                        preferredHeight,
+                        height,
                         visited,
                         depth + 1,
                         HlsResourceKind.VariantPlaylist,
@@ -372,13 +370,13 @@ internal sealed class HlsDownloader : IDisposable
                     {
                         throw HlsPlaylistParser.BuildPlaylistException("HLS 视频清单与音频渲染组都指定了音频媒体播放列表");
                     }
-                    mappedAudioPlaylist = selectedAudioPlaylist ?? nestedAudioPlaylist;
+                    audioPlaylist = selectedAudioPlaylist ?? nestedAudioPlaylist;
                     break;
             }
         }
 
         // Exactly one branch of the switch sets a value, so the result is never null here.
-        return (mappedSelected ?? mappedVideo!, mappedAudioPlaylist);
+        return (mediaPlaylist ?? variantMedia!, audioPlaylist);
     }
 
     private async Task DownloadAssetAsync(
@@ -570,12 +568,11 @@ internal sealed class HlsDownloader : IDisposable
                 builder.AppendLine(StringTable.Text129());
                 return;
             }
-            string? iv = key.Iv;
             builder.AppendLine(
                 StringTable.Text130()
                     + AssetPath(new DownloadAsset(key.Url, null, true))
                     + StringTable.Text125()
-                    + (iv != null ? StringTable.Text131() + iv : StringTable.Text82())
+                    + (key.Iv != null ? StringTable.Text131() + key.Iv : StringTable.Text82())
             );
         }
     }
