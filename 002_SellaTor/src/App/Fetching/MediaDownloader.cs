@@ -84,17 +84,17 @@ namespace App.Fetching
                 switch (plan)
                 {
                     case DownloadPlan.Direct direct:
-                        temporary = await this.SaveFormatAsync(direct.Format, 0, parent, value => report(value), token);
+                        temporary = await this.SaveFormatAsync(direct.Format, 0, parent, report, token);
                         break;
                     case DownloadPlan.Merge merge:
-                        var merged = await this.SaveFormatsAsync(new[] { merge.Video, merge.Audio }, parent, value => report(value), token);
+                        var merged = await this.SaveFormatsAsync(new[] { merge.Video, merge.Audio }, parent, report, token);
                         var probed = await Task.WhenAll(merged.Select(path => this._ffmpeg.ProbeDurationAsync(path, token)));
                         // Video and audio are muxed side by side, so the longer track sets the
                         // length. For example, 60 s and 62 s give 62 s. If either probe fails,
                         // progress is indeterminate.
                         var total = probed.All(item => item is not null)
                             ? probed.Max()
-                            : (TimeSpan?)null;
+                            : null;
                         temporary = await MergeStreamsAsync(
                             this._ffmpeg,
                             new[]
@@ -106,7 +106,7 @@ namespace App.Fetching
                             },
                             parent,
                             total,
-                            value => report(value),
+                            report,
                             token);
                         break;
                     case DownloadPlan.Entries entries:
@@ -126,7 +126,7 @@ namespace App.Fetching
                         var ordered = entries.Items
                             .OrderBy(item => item.PlaylistIndex!.Value)
                             .ToArray();
-                        var inputs = await this.SaveFormatsAsync(ordered, parent, value => report(value), token);
+                        var inputs = await this.SaveFormatsAsync(ordered, parent, report, token);
                         var concat = Path.Combine(parent, "concat.txt");
                         // Concat list lines use forward slashes, and each single quote is closed,
                         // escaped and reopened as '\'' so that paths containing quotes stay inside
@@ -144,7 +144,7 @@ namespace App.Fetching
                             new[] { "-f", "concat", "-safe", "0", "-i", concat },
                             parent,
                             concatenated,
-                            value => report(value),
+                            report,
                             token);
                         break;
                     default:
@@ -302,7 +302,7 @@ namespace App.Fetching
                         uri,
                         format.Height,
                         Path.Combine(directory, "download.mp4"),
-                        value => report(value),
+                        report,
                         token);
                 }
                 finally
