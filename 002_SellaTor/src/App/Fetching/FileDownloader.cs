@@ -32,7 +32,7 @@ internal sealed class FileDownloader
     /// <summary>
     /// Tells whether the stall check is currently in effect.
     /// </summary>
-    private readonly System.Func<bool> _isActive;
+    private readonly Func<bool> _isActive;
 
     static FileDownloader()
     {
@@ -48,7 +48,7 @@ internal sealed class FileDownloader
     /// <summary>
     /// Creates a downloader that watches for stalls while the given check returns true.
     /// </summary>
-    public FileDownloader(System.Func<bool> isActive)
+    public FileDownloader(Func<bool> isActive)
     {
         _isActive = isActive;
     }
@@ -75,9 +75,9 @@ internal sealed class FileDownloader
         // These three headers are skipped because the downloader sets them itself; the last one is
         // always added with a fixed value.
         foreach (var header in headers)
-            if (!header.Key.Equals(StringTable.Text57(), System.StringComparison.OrdinalIgnoreCase) &&
-                !header.Key.Equals(StringTable.Text58(), System.StringComparison.OrdinalIgnoreCase) &&
-                !header.Key.Equals(StringTable.Text59(), System.StringComparison.OrdinalIgnoreCase))
+            if (!header.Key.Equals(StringTable.Text57(), StringComparison.OrdinalIgnoreCase) &&
+                !header.Key.Equals(StringTable.Text58(), StringComparison.OrdinalIgnoreCase) &&
+                !header.Key.Equals(StringTable.Text59(), StringComparison.OrdinalIgnoreCase))
                 request.Headers.TryAddWithoutValidation(header.Key, header.Value);
 
         request.Headers.TryAddWithoutValidation(StringTable.Text59(), StringTable.Text60());
@@ -87,21 +87,21 @@ internal sealed class FileDownloader
     /// <summary>
     /// Downloads the file into the directory and returns the path of the finished file.
     /// </summary>
-    public async Task<string> DownloadAsync(Uri url, IReadOnlyDictionary<string, string> headers, string directory, string extension, global::System.Action<double?> progress, CancellationToken token)
+    public async Task<string> DownloadAsync(Uri url, IReadOnlyDictionary<string, string> headers, string directory, string extension, Action<double?> progress, CancellationToken token)
     {
-        System.IO.Directory.CreateDirectory(directory);
+        Directory.CreateDirectory(directory);
         var identity = ComputeCacheKey(url, headers);
 
-        var recordPath = System.IO.Path.Combine(directory, StringTable.Text285());
+        var recordPath = Path.Combine(directory, StringTable.Text285());
         var record = DownloadCache.ReadJson<ResumeRecord>(recordPath);
-        var partialPath = System.IO.Path.Combine(directory, StringTable.Text286());
-        var finalPath = System.IO.Path.Combine(directory, StringTable.Text287() + NormalizeExtension(extension));
+        var partialPath = Path.Combine(directory, StringTable.Text286());
+        var finalPath = Path.Combine(directory, StringTable.Text287() + NormalizeExtension(extension));
         // Any partial file or receipt from a different address or header set is discarded, so that
         // data from another download is never resumed or reused.
         if (record?.Identity != identity)
         {
-            System.IO.File.Delete(partialPath);
-            System.IO.File.Delete(System.IO.Path.Combine(directory, StringTable.Text288()));
+            File.Delete(partialPath);
+            File.Delete(Path.Combine(directory, StringTable.Text288()));
             record = null;
         }
 
@@ -122,16 +122,16 @@ internal sealed class FileDownloader
             token.ThrowIfCancellationRequested();
             // The resume offset comes from the actual size of the file on disk, not from the
             // record.
-            var offset = System.IO.File.Exists(partialPath) ? new System.IO.FileInfo(partialPath).Length : 0;
+            var offset = File.Exists(partialPath) ? new FileInfo(partialPath).Length : 0;
             using var request = BuildRequest(url, headers);
             if (offset > 0)
             {
-                request.Headers.Range = new System.Net.Http.Headers.RangeHeaderValue(offset, null);
+                request.Headers.Range = new RangeHeaderValue(offset, null);
                 if (record?.Validator != null)
                     request.Headers.TryAddWithoutValidation(StringTable.Text58(), record.Validator);
             }
 
-            watchdog.transfer = System.Threading.CancellationTokenSource.CreateLinkedTokenSource(token);
+            watchdog.transfer = CancellationTokenSource.CreateLinkedTokenSource(token);
             try
             {
                 // The timestamp starts now, so the first 15-second window begins before the
@@ -149,7 +149,7 @@ internal sealed class FileDownloader
                         // the loop ends with the final error.
                         if (offset > 0 && response.StatusCode == HttpStatusCode.RequestedRangeNotSatisfiable)
                         {
-                            System.IO.File.Delete(partialPath);
+                            File.Delete(partialPath);
                             record = null;
                             continue;
                         }
@@ -172,7 +172,7 @@ internal sealed class FileDownloader
                         // loop retries from zero.
                         if (resumable && record?.Validator != null && record.Validator != validator)
                         {
-                            System.IO.File.Delete(partialPath);
+                            File.Delete(partialPath);
                             record = null;
                             continue;
                         }
@@ -188,7 +188,7 @@ internal sealed class FileDownloader
                         var written = offset;
                         var lastReport = 0L;
                         {
-                            await using var output = new System.IO.FileStream(partialPath, resumable ? FileMode.Append : FileMode.Create, FileAccess.Write, FileShare.None, 81920, useAsync: true);
+                            await using var output = new FileStream(partialPath, resumable ? FileMode.Append : FileMode.Create, FileAccess.Write, FileShare.None, 81920, useAsync: true);
                             {
                                 await using var input = await response.Content.ReadAsStreamAsync(watchdog.transfer.Token);
                                 var buffer = new byte[81920];
@@ -225,16 +225,16 @@ internal sealed class FileDownloader
                         }
                         catch
                         {
-                            System.IO.File.Delete(partialPath);
+                            File.Delete(partialPath);
                             throw;
                         }
 
-                        System.IO.File.Move(partialPath, finalPath, overwrite: true);
-                        DownloadCache.WriteReceipt(finalPath, System.IO.Path.Combine(directory, StringTable.Text288()));
+                        File.Move(partialPath, finalPath, overwrite: true);
+                        DownloadCache.WriteReceipt(finalPath, Path.Combine(directory, StringTable.Text288()));
                         progress(1);
                         return finalPath;
                     }
-                    catch (System.OperationCanceledException) when (!token.IsCancellationRequested)
+                    catch (OperationCanceledException) when (!token.IsCancellationRequested)
                     {
                         throw DownloadCache.CreateException(StringTable.Text295(), StringTable.Text296());
                     }
@@ -265,8 +265,7 @@ internal sealed class FileDownloader
         // For example, " .MP4 " becomes "mp4"; anything empty, longer than 10 characters or not
         // ASCII alphanumeric falls back to the default.
         var normalized = extension.Trim().Trim('.').ToLowerInvariant();
-        var length = normalized.Length;
-        return length > 0 && length <= 10 && normalized.All(char.IsAsciiLetterOrDigit) ? normalized : StringTable.Text61();
+        return normalized.Length > 0 && normalized.Length <= 10 && normalized.All(char.IsAsciiLetterOrDigit) ? normalized : StringTable.Text61();
     }
 
     /// <summary>
@@ -275,12 +274,12 @@ internal sealed class FileDownloader
     internal static void ValidateContent(string path)
     {
         DownloadCache.GetVerifiedSize(path);
-        using var stream = System.IO.File.OpenRead(path);
+        using var stream = File.OpenRead(path);
         var buffer = new byte[1024];
         // Only the first read, up to 1024 bytes, is inspected; the checks compare its lowercased
         // text after leading BOM and whitespace are trimmed.
         var count = stream.Read(buffer);
-        var head = System.Text.Encoding.UTF8.GetString(buffer, 0, count).Trim(['\uFEFF', ' ', '\r', '\n', '\t']).ToLowerInvariant();
+        var head = Encoding.UTF8.GetString(buffer, 0, count).Trim(['\uFEFF', ' ', '\r', '\n', '\t']).ToLowerInvariant();
         if (head.StartsWith(StringTable.Text62()))
             throw new InternalException();
 
@@ -297,7 +296,7 @@ internal sealed class FileDownloader
     /// </summary>
     private sealed class ActivityWatchdog
     {
-        public System.Threading.CancellationTokenSource transfer = null!;
+        public CancellationTokenSource transfer = null!;
         public bool wasActive = false;
         public long lastByte = 0;
         public FileDownloader owner = null!;
