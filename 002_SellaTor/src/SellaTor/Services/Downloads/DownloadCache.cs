@@ -10,7 +10,7 @@ public static class DownloadCache
     /// Starting a batch wipes every earlier batch, so only one batch folder exists under Root at a
     /// time; it throws while IsBusy is set.
     /// </summary>
-    public static string BeginBatch() { Clear(); var d = Path.Combine(Root, Guid.NewGuid().ToString("N")); Directory.CreateDirectory(d); return d; }
+    public static string BeginBatch() { Clear(); var batch = Path.Combine(Root, Guid.NewGuid().ToString("N")); Directory.CreateDirectory(batch); return batch; }
     public static void Clear() { if (IsBusy) throw CreateException("临时下载缓存正被使用。", "download cache busy"); if (Directory.Exists(Root)) Remove(Root); }
     /// <summary>
     /// Refuses to follow a reparse point, so a linked folder under Root is never walked or emptied;
@@ -27,12 +27,12 @@ public static class DownloadCache
     /// <summary>
     /// Empty files count as failures, not as a size of zero.
     /// </summary>
-    internal static long GetVerifiedSize(string p) { var i = new FileInfo(p); if (!i.Exists || i.Length <= 0 || (i.Attributes & FileAttributes.ReparsePoint) != 0) throw CreateException("缓存文件异常。", "download output"); return i.Length; }
+    internal static long GetVerifiedSize(string path) { var info = new FileInfo(path); if (!info.Exists || info.Length <= 0 || (info.Attributes & FileAttributes.ReparsePoint) != 0) throw CreateException("缓存文件异常。", "download output"); return info.Length; }
     /// <summary>
     /// The receipt's name must be a bare file name with no separators or drive colon, so it cannot
     /// point outside the folder; a size mismatch counts as a cache miss.
     /// </summary>
-    internal static string? FindCachedFile(string folder, string receipt) { var r = ReadJson<Receipt>(Path.Combine(folder, receipt)); if (r is null || r.Name != Path.GetFileName(r.Name) || r.Name.IndexOfAny(['/', '\\', ':']) >= 0) return null; var p = Path.Combine(folder, r.Name); return File.Exists(p) && GetVerifiedSize(p) == r.Size ? p : null; }
+    internal static string? FindCachedFile(string folder, string receipt) { var record = ReadJson<Receipt>(Path.Combine(folder, receipt)); if (record is null || record.Name != Path.GetFileName(record.Name) || record.Name.IndexOfAny(['/', '\\', ':']) >= 0) return null; var path = Path.Combine(folder, record.Name); return File.Exists(path) && GetVerifiedSize(path) == record.Size ? path : null; }
     internal static void WriteReceipt(string path, string receipt) => WriteJson(receipt, new Receipt(Path.GetFileName(path), GetVerifiedSize(path)));
     public sealed record Receipt(string Name, long Size);
 }
