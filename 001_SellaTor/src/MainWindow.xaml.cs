@@ -81,7 +81,7 @@ public sealed partial class MainWindow : Window
         SetTitleBar(TitleBarDragRegion);
         AppWindow.TitleBar.ButtonBackgroundColor = Colors.Transparent;
         AppWindow.TitleBar.ButtonInactiveBackgroundColor = Colors.Transparent;
-        var iconPath = System.IO.Path.Combine(AppContext.BaseDirectory, "Assets", "SyteMex.ico");
+        var iconPath = Path.Combine(AppContext.BaseDirectory, "Assets", "SyteMex.ico");
         AppWindow.SetIcon(iconPath);
         if (AppWindow.Presenter is OverlappedPresenter presenter)
         {

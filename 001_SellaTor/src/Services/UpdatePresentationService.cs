@@ -157,7 +157,7 @@ public sealed class UpdatePresentationService : IDisposable
             // Focus is moved only while the overlay is showing. At any other time the user's focus
             // is left alone.
             if (!_disposed && _updates.IsForceUpdateRequired && _popup?.IsOpen == true && _updateButton is { } button)
-                await Microsoft.UI.Xaml.Input.FocusManager.TryFocusAsync(button, FocusState.Programmatic);
+                await FocusManager.TryFocusAsync(button, FocusState.Programmatic);
         }
         catch { }
     }

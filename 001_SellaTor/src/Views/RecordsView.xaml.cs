@@ -263,7 +263,7 @@ public sealed partial class RecordsView : Microsoft.UI.Xaml.Controls.UserControl
     private void ShowState(string message, bool showRetry)
     {
         // While a forced update is pending, state messages are suppressed.
-        if (SellaTor.Services.AppUpdateStore.Shared.IsForceUpdateRequired)
+        if (AppUpdateStore.Shared.IsForceUpdateRequired)
         {
             return;
         }
@@ -278,7 +278,7 @@ public sealed partial class RecordsView : Microsoft.UI.Xaml.Controls.UserControl
 
     private async void ShowToast(string message)
     {
-        if (SellaTor.Services.AppUpdateStore.Shared.IsForceUpdateRequired)
+        if (AppUpdateStore.Shared.IsForceUpdateRequired)
         {
             return;
         }

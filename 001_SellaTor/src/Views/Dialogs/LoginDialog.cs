@@ -204,7 +204,7 @@ public sealed partial class LoginDialog : ContentDialog
         CodeTextBox.Focus(FocusState.Programmatic);
     }
 
-    private async System.Threading.Tasks.Task BeginSessionAsync()
+    private async Task BeginSessionAsync()
     {
         _session.Begin();
         LoginSucceeded = false;
